@@ -28,7 +28,7 @@ public class GameManager5 : MonoBehaviour
     public void WrongAnswer()
     {
         // Запускаем эффект для текущей панели задач
-        taskPanels[currentTask].GetComponent<TaskCheck>().ShowErrorEffect();
+        taskPanels[currentTask].GetComponent<DateCheck>().ShowErrorEffect();
     }
 
     public void GoToNextStage()
