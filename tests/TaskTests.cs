@@ -4,19 +4,14 @@ using Xunit;
 
 public class TaskTests : Scene
 {
-    static InputField Field(string text)
-    {
-        var field = Add<Image>().gameObject.AddComponent<InputField>();
-        field.text = text;
-        return field;
-    }
+    static InputField Field() => Add<Image>().gameObject.AddComponent<InputField>();
 
     static TaskCheck Task(GameManager manager, string answer)
     {
         var task = Add<TaskCheck>();
         task.gameManager = manager;
         task.correctAnswer = answer;
-        task.inputField = Field("");
+        task.inputField = Field();
         return task;
     }
 
@@ -25,7 +20,7 @@ public class TaskTests : Scene
         var task = Add<DateCheck>();
         task.gameManager5 = manager;
         task.correctAnswer = answer;
-        task.inputField = Field("");
+        task.inputField = Field();
         return task;
     }
 
