@@ -97,9 +97,8 @@ public class Drag : MonoBehaviour
     {
         if (isDragging && !isSorted)
         {
-            // This runs every frame and sets the position without the offset, so it overrides the
-            // offset applied in OnMouseDrag.
-            Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            // This runs every frame, so it keeps the grab offset just as OnMouseDrag does.
+            Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition) + offset;
             mousePos.z = 0f;
             transform.position = mousePos;
         }

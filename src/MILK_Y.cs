@@ -69,8 +69,6 @@ public class MultipleChoiceQuestion : MonoBehaviour
         }
         else
         {
-            // The same overlap applies here: a second flash started during the first can restore
-            // red.
             StartCoroutine(FlashButtonBackground(answerButtons[pickedIndex]));
         }
     }
@@ -78,6 +76,8 @@ public class MultipleChoiceQuestion : MonoBehaviour
     private IEnumerator FlashButtonBackground(Button button)
     {
         Image btnImage = button.GetComponent<Image>();
+        // A click during a flash leaves the running flash to restore the button's own colour.
+        if (btnImage.color == Color.red) yield break;
         Color originalColor = btnImage.color;
 
         btnImage.color = Color.red;

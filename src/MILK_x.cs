@@ -72,14 +72,14 @@ public class TrueFalseQuizManager : MonoBehaviour
         {
             // Эффект неправильного ответа
             Image btnImage = pickedYes ? yesButton.GetComponent<Image>() : noButton.GetComponent<Image>();
-            // Rapid wrong clicks can overlap flashes, so a flash may save red as the colour to
-            // restore and then leave it red.
             StartCoroutine(FlashButtonBackground(btnImage));
         }
     }
 
     private IEnumerator FlashButtonBackground(Image buttonImage)
     {
+        // A click during a flash leaves the running flash to restore the button's own colour.
+        if (buttonImage.color == Color.red) yield break;
         Color originalColor = buttonImage.color;
         buttonImage.color = Color.red;
 
