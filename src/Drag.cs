@@ -49,29 +49,28 @@ public class Drag : MonoBehaviour
             // started.
             Drop closestDrop = FindClosestDrop();
             if (closestDrop != null)
-    {
-        WasteData waste = GetComponent<WasteData>();
-        if (closestDrop.CanAccept(gameObject)) 
-        {
-            // Фиксация предмета на позиции перетаскивания
-            transform.position = closestDrop.GetSnapPosition();
-            isSorted = true; // фиксируем как сортированный
-            // Called at most once per item, because isSorted blocks any further drops.
-            LevelManager.Instance.ItemSorted(); // отметка об отсортировке
-        }
-        else
-        {
-            // если не подходит, вернуть обратно
-            transform.position = startPosition;
+            {
+                if (closestDrop.CanAccept(gameObject)) 
+                {
+                    // Фиксация предмета на позиции перетаскивания
+                    transform.position = closestDrop.GetSnapPosition();
+                    isSorted = true; // фиксируем как сортированный
+                    // Called at most once per item, because isSorted blocks any further drops.
+                    LevelManager.Instance.ItemSorted(); // отметка об отсортировке
+                }
+                else
+                {
+                    // если не подходит, вернуть обратно
+                    transform.position = startPosition;
+                }
+            }
+            else
+            {
+                // если не попал в зону сей зоны
+                transform.position = startPosition;
+            }
         }
     }
-    else
-    {
-        // если не попал в зону сей зоны
-        transform.position = startPosition;
-    }
-}
-        }
 
     Drop FindClosestDrop()
     {
